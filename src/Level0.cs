@@ -303,6 +303,7 @@ public class Level0 : MonoBehaviour {
 				
 				if(GUI.Button(playButtonR,string.Empty,playButtonStyle))
 				{
+					Application.LoadLevel("Mission1");
 				}
 				
 				if(GUI.Button(moreGamesR,string.Empty,moreGamesStyle))
