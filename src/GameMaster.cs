@@ -27,8 +27,8 @@ public class GameMaster : MonoBehaviour {
 		zombies[1] = (GameObject)Resources.Load ("FemaleZombie",typeof(GameObject));
 		zombies[2] = (GameObject)Resources.Load ("MaleZombiePrefab",typeof(GameObject));
 
-		// Scene 6 spawns 13 zombies but only 12 spawn points exist, so the loop would index past
-		// the array.
+		// Scene 6 spawns 13 zombies over the 12 spawn points, so the 13th starts again at the
+		// first.
 		if (Application.loadedLevel == 1) {
 			totalZombiesSpawned = 4;
 		}
@@ -51,9 +51,8 @@ public class GameMaster : MonoBehaviour {
 		// Randomly spawn zombies at the spawning points.
 		for (int i=0;i<totalZombiesSpawned;i++) {
 			int randomZombieIndex = Random.Range(0,3);
-			// Spawn point i is used for zombie i, so counts stay at or below the spawn point
-			// count.
-			Instantiate(zombies[randomZombieIndex],spawnPoints[i].transform.position,spawnPoints[i].transform.rotation);
+			// Spawn point i is used for zombie i, wrapping round to the first past the last.
+			Instantiate(zombies[randomZombieIndex],spawnPoints[i % spawnPoints.Length].transform.position,spawnPoints[i % spawnPoints.Length].transform.rotation);
 		}
 	}
 	
