@@ -43,9 +43,9 @@ public static class Scenes
 		front.transform.parent = ambulance.transform;
 		front.GetComponent<Collider>().radius = 1.5f;
 		Make("Player", "Player", new Vector3(0, 2, 0), typeof(AudioSource), typeof(AudioListener), typeof(SoundPlaying));
-		// Spawn points line the road ahead of the ambulance, on either side of it.
+		// Spawn points line the road ahead of the ambulance, on either side of it; the last one is behind it.
 		for (int i = 1; i <= 12; i++)
-			Make("SpawnPoint" + i, "Untagged", new Vector3(ahead * (50 * i - 30), 0, i % 2 == 0 ? 3 : -3));
+			Make("SpawnPoint" + i, "Untagged", new Vector3(ahead * (i < 12 ? 50 * i - 30 : -30), 0, i % 2 == 0 ? 3 : -3));
 		Layout();
 	}
 

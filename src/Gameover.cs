@@ -64,7 +64,7 @@ public class Gameover : MonoBehaviour {
 			if (GUI.Button(MainMenuR,"Exit",MainMenu)){
 				AdmobAdds.Load_Interstitial();
 				Time.timeScale=1;
-				Application.LoadLevel("MainMenu");
+				Application.LoadLevel("Level0");
 			}
 		}
 	}
