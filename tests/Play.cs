@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the game as the player does: a fresh engine, empty PlayerPrefs, scene 0 loaded by the start's scene table.
-public abstract class Play
+public abstract class Play : System.IDisposable
 {
 	protected Play()
 	{
@@ -13,6 +13,9 @@ public abstract class Play
 		Scenes.Register();
 		Load(0);
 	}
+
+	// A script's exception is recorded and the frame goes on, as in Unity; no job may raise one.
+	public void Dispose() => Assert.DoesNotContain(Engine.events, e => e.StartsWith("exception"));
 
 	protected static void Load(int level)
 	{
