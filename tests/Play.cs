@@ -44,12 +44,14 @@ public abstract class Play : System.IDisposable
 		Assert.True(Scenes.Click(field), field);
 		Engine.Frame();
 	}
+
 	protected static T Find<T>() where T : Component => Engine.objects.SelectMany(o => o.components).OfType<T>().First();
 	protected static string Scene => Engine.scenes[Application.loadedLevel].name;
+	protected static int Count(string e) => Engine.events.Count(x => x == e);
+
 	protected static bool Drawn(string field)
 	{
 		var (component, rect) = Scenes.Fields().First(f => f.field.Name == field);
 		return Engine.drawn.Any(d => rect.GetValue(component).Equals(d.rect));
 	}
-	protected static int Count(string e) => Engine.events.Count(x => x == e);
 }
