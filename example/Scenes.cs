@@ -83,17 +83,18 @@ public static class Scenes
 		}
 	}
 
-	// Clicks the centre of a Rect field, named "field" or "Component.field", for one frame; false when the scene has none.
+	// The value of the scene's Rect field named "field" or "Component.field"; null when it has none.
+	public static Rect? RectNamed(string name) => Fields()
+		.Where(f => f.field.FieldType == typeof(Rect) && (f.field.Name == name || f.component.GetType().Name + "." + f.field.Name == name))
+		.Select(f => (Rect?)f.field.GetValue(f.component)).FirstOrDefault();
+
+	// Clicks the centre of that Rect field for one frame; false when the scene has none.
 	public static bool Click(string name)
 	{
-		foreach (var (component, field) in Fields())
-			if (field.FieldType == typeof(Rect) && (field.Name == name || component.GetType().Name + "." + field.Name == name))
-			{
-				Rect r = (Rect)field.GetValue(component);
-				Engine.click = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
-				Engine.Frame();
-				return true;
-			}
-		return false;
+		if (!(RectNamed(name) is Rect r))
+			return false;
+		Engine.click = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
+		Engine.Frame();
+		return true;
 	}
 }

@@ -51,7 +51,7 @@ public abstract class Play : System.IDisposable
 
 	protected static bool Drawn(string field)
 	{
-		var (component, rect) = Scenes.Fields().First(f => f.field.Name == field);
-		return Engine.drawn.Any(d => rect.GetValue(component).Equals(d.rect));
+		Rect rect = Assert.NotNull(Scenes.RectNamed(field));
+		return Engine.drawn.Any(d => d.rect.Equals(rect));
 	}
 }
