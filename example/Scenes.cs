@@ -9,11 +9,11 @@ public static class Scenes
 {
 	public static void Register()
 	{
-		Engine.scenes.Add(("Level0", Level0));
+		Engine.scenes.Add(Scene("Level0", Level0));
 		for (int i = 1; i <= 6; i++)
-			Engine.scenes.Add(("Mission" + i, Mission));
-		Engine.scenes.Add(("GameOver", () => { Make("GameOver", "Untagged", new Vector3(0, 0, 0), typeof(GameOver)); Layout(); }));
-		Engine.scenes.Add(("LevelCompleted", () => { Make("LevelCompleted", "Untagged", new Vector3(0, 0, 0), typeof(LevelCompeted)); Layout(); }));
+			Engine.scenes.Add(Scene("Mission" + i, Mission));
+		Engine.scenes.Add(Scene("GameOver", () => Make("GameOver", "Untagged", new Vector3(0, 0, 0), typeof(GameOver))));
+		Engine.scenes.Add(Scene("LevelCompleted", () => Make("LevelCompleted", "Untagged", new Vector3(0, 0, 0), typeof(LevelCompeted))));
 		foreach (string prefab in new[] { "FatZombie", "FemaleZombie", "MaleZombiePrefab" })
 		{
 			GameObject zombie = Make(prefab, "Zombies", new Vector3(0, 0, 0), typeof(ZombieScript), typeof(Animation), typeof(Collider));
@@ -30,7 +30,6 @@ public static class Scenes
 		ads.BannerID = "menu-banner";
 		ads.InterstitialID = "menu-interstitial";
 		ads.MainMenu_Banner = true;
-		Layout();
 	}
 
 	static void Mission()
@@ -46,8 +45,10 @@ public static class Scenes
 		// Spawn points line the road ahead of the ambulance, on either side of it; the last one is behind it.
 		for (int i = 1; i <= 12; i++)
 			Make("SpawnPoint" + i, "Untagged", new Vector3(ahead * (i < 12 ? 50 * i - 30 : -30), 0, i % 2 == 0 ? 3 : -3));
-		Layout();
 	}
+
+	// A scene of the build: its objects, then the inspector's layout of their fields.
+	public static (string name, System.Action build) Scene(string name, System.Action build) => (name, () => { build(); Layout(); });
 
 	public static GameObject Make(string name, string tag, Vector3 position, params System.Type[] parts)
 	{
@@ -62,7 +63,7 @@ public static class Scenes
 		Engine.objects.SelectMany(o => o.components).SelectMany(c => c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Select(f => (c, f)));
 
 	// As an inspector would: each zero Rect field gets its own place on a plain grid; missing styles, art and clips are blank.
-	public static void Layout()
+	static void Layout()
 	{
 		int place = 0;
 		foreach (var (component, field) in Fields())

@@ -27,7 +27,7 @@ public abstract class Play : System.IDisposable
 	// Loads a scene of the given index that the test lays out itself, as an escort scene would be.
 	protected static void Build(int level, System.Action build)
 	{
-		Engine.scenes[level] = (Engine.scenes[level].name, () => { build(); Scenes.Layout(); });
+		Engine.scenes[level] = Scenes.Scene(Engine.scenes[level].name, build);
 		Load(level);
 	}
 
