@@ -38,11 +38,11 @@ public class AdmobAdds : MonoBehaviour
 		{
 			Load_Banner();	
 		}
-		// Runs every frame while the flag is set and the ad reports loaded, so the interstitial is
-		// re-requested and shown repeatedly.
+		// Shows the interstitial once the ad reports loaded, then clears the flag.
 		if(GameOver_Interstitial && interstitial.IsLoaded())
 		{
 			Load_Interstitial();
+			GameOver_Interstitial = false;
 		}
 
 	}

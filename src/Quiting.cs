@@ -48,8 +48,9 @@ public class Quiting : MonoBehaviour {
 				Application.Quit();
 			}
 			if (GUI.Button(noR,string.Empty,noStyle)){
-				// Closing the dialog does not restore Time.timeScale, so time stays at 0.
+				// Closing the dialog lets time run again.
 				isShowQuit = false;
+				Time.timeScale=1;
 			}
 		}
 		

@@ -58,9 +58,13 @@ public class MenuTests : Play
 		Engine.Frame();
 		Assert.Equal(2, Count("ad shown: banner menu-banner"));
 		Assert.Contains("ad hidden: banner menu-banner", Engine.events);
+		Find<AdmobAdds>().GameOver_Interstitial = true;
+		Engine.Frame();
+		Engine.Frame();
+		Assert.Equal(2, Count("ad shown: interstitial menu-interstitial"));
 		AdmobAdds.Hide_Interstitial();
 		AdmobAdds.Load_Interstitial();
-		Assert.Equal(1, Count("ad shown: interstitial menu-interstitial"));
+		Assert.Equal(2, Count("ad shown: interstitial menu-interstitial"));
 	}
 
 	[Fact]

@@ -156,8 +156,11 @@ public class MissionTests : Play
 		Assert.True(Drawn("quitR"));
 		Assert.False(Drawn("pauseR"));
 		Assert.Equal(0, Time.timeScale);
+		// With no PauseResume to restore it, No itself lets time run again.
+		Find<PauseResume>().enabled = false;
 		Click("noR");
 		Assert.False(Drawn("quitR"));
+		Assert.Equal(1, Time.timeScale);
 		Key();
 		Click("yesButtonR");
 		Assert.Contains("quit", Engine.events);
