@@ -72,13 +72,13 @@ public class GirlAI : MonoBehaviour {
 	public Texture2D m5LockText;
 	public Rect m5LockR;
 
-	private int llll;
+	private int load;
 
 	public float native_width = 1280;
 	public float native_height = 800;
 
 	void Start () {
-		llll = 1;
+		load = 1;
 
 		StartApp.StartAppWrapper.loadAd();
 
@@ -205,10 +205,10 @@ public class GirlAI : MonoBehaviour {
 		}
 
 		else if(levelCompleted == 3) {
-			// The llll counter makes the interstitial load only once, though this block runs every
+			// The load counter makes the interstitial load only once, though this block runs every
 			// frame after completion.
-			if (llll == 1) {
-				llll = 2;
+			if (load == 1) {
+				load = 2;
 				AdmobAdds.Load_Interstitial();
 			}
 			Debug.Log ("Level Completed");
