@@ -42,8 +42,8 @@ public class GameOver : MonoBehaviour {
 		StartApp.StartAppWrapper.loadAd();
 		// The background is set to the full 1280x800 layout, which the GUI matrix stretches to the
 		// screen.
-		backgroundRect.width = 1280;
-		backgroundRect.height = 800;
+		backgroundRect.width = native_width;
+		backgroundRect.height = native_height;
 		isShowQuit = false;
 	}
 

@@ -102,8 +102,8 @@ public class Level0 : MonoBehaviour {
 	{
 
 		// The background is forced to the full design size so it fills the screen after scaling.
-		backgroundR.width = 1280;
-		backgroundR.height = 800;
+		backgroundR.width = native_width;
+		backgroundR.height = native_height;
 
 		isShowQuit = false;
 		// Mission 1 is always open. Each later mission opens when the key of the mission before it

@@ -42,8 +42,8 @@ public class LevelCompeted : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		backgroundRect.width = 1280;
-		backgroundRect.height = 800;
+		backgroundRect.width = native_width;
+		backgroundRect.height = native_height;
 		isShowQuit = false;
 	}
 	
