@@ -30,8 +30,7 @@ public class PauseResume : MonoBehaviour {
 	void Start () {
 
 		// The index is stored so the result screen's restart can reload this scene.
-		int levelNumber = Application.loadedLevel;
-		PlayerPrefs.SetInt("Level", levelNumber);
+		PlayerPrefs.SetInt("Level", Application.loadedLevel);
 
 		isPause = false;
 	
