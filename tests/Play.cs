@@ -14,7 +14,7 @@ public abstract class Play : System.IDisposable
 		Load(0);
 	}
 
-	// A script's exception is recorded and the frame goes on, as in Unity; no job may raise one.
+	// A script's exception is recorded and the frame goes on, as in Unity; no test may see one.
 	public void Dispose() => Assert.DoesNotContain(Engine.events, e => e.StartsWith("exception"));
 
 	protected static void Load(int level)
